@@ -10,7 +10,7 @@ namespace CrimeSpotterServer.Controllers
 {
     public class CrimeController : Controller
     {
-        private CrimeSpotterDBDataContext crimeSpotDb = new CrimeSpotterDBDataContext("workstation id=crimespotter-db.example;packet size=4096;user id=YOUR_DB_USER;pwd=YOUR_DB_PASSWORD;data source=crimespotter-db.example;persist security info=False;initial catalog=CrimespotterDb");
+        private CrimeSpotterDBDataContext crimeSpotDb = new CrimeSpotterDBDataContext(System.Configuration.ConfigurationManager.ConnectionStrings["CrimespotterDb"].ConnectionString);
 
         public String PostCrime(NameValuePair[] data)
         {
